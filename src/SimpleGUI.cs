@@ -131,8 +131,8 @@ public class SimpleGUI : MonoBehaviour
 	float carSpeed;
 	int InitialAngle;
 	
-	CamSmoothFollow camfollow;
-	CamSmoothFollow maincamfollow;
+	SmoothFollowCSharp camfollow;
+	SmoothFollowCSharp maincamfollow;
 
 	CarMain carmain_Script;
 	public GameObject playerposText;
@@ -386,8 +386,8 @@ public class SimpleGUI : MonoBehaviour
 		
 		carcontrol_Script = player.GetComponent<CarControl>();
 		camcontrol = Camera.main.GetComponent<CameraControl>();
-		 camfollow = MapCamera.GetComponent<CamSmoothFollow>();
-		maincamfollow = Camera.main.GetComponent<CamSmoothFollow>();
+		 camfollow = MapCamera.GetComponent<SmoothFollowCSharp>();
+		maincamfollow = Camera.main.GetComponent<SmoothFollowCSharp>();
 		 carmain_Script = GameObject.Find("Main").GetComponent<CarMain>();
 
 		shakeCam = Camera.main.GetComponent<shakerJS>();

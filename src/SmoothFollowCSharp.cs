@@ -16,6 +16,8 @@ public class SmoothFollowCSharp : MonoBehaviour
 	public float height = 5.0f;
 	public float heightDamping = 2.0f;
 	public float rotationDamping = 3.0f;
+	// Set while the game is paused: the camera holds still.
+	public bool ispause;
 	
 	
 	void Start() 
@@ -26,8 +28,8 @@ public class SmoothFollowCSharp : MonoBehaviour
 	
 	void  LateUpdate ()
 	{
-		// Early out if we don't have a target
-		if (!target)
+		// Early out if we don't have a target or the game is paused
+		if (!target || ispause)
 		{
 			return;
 		}
