@@ -8,7 +8,7 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112, FreezeAll = 126
+		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeAll = 126
 	}
 
 	/// <summary>No physics engine: the frame loop moves the body by its velocity, but along frozen axes.</summary>
@@ -71,7 +71,7 @@ namespace UnityEngine
 		public static float volume = 1;
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum PlayMode { StopAll }
 
 	public class AnimationState
 	{

@@ -163,7 +163,6 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.deltaTime = frameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
 			Each("Start", true);
 			Each("Update");
 			foreach (Invocation i in invokes.ToArray())
@@ -323,13 +322,12 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
-		public static float time;
 		public static float timeScale = 1;
 		public static int frameCount;
 	}
 
-	public enum KeyCode { None, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape }
+	public enum TouchPhase { Began }
 
 	public struct Touch
 	{
