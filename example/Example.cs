@@ -248,7 +248,6 @@ public static class Example
 		{
 			Make<Image>("Highlight", "Untagged", button);
 		}
-		menu.tracks = new[] { menu.track1btn, menu.track2btn, menu.track3btn };
 		Fill(menu);
 		GameObject modes = menu.selectmodePanel;
 		Make("careerBtn", "Untagged", modes);

@@ -38,7 +38,6 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public GameObject gameObject;
 	}
 
 	public class Camera : Behaviour

@@ -133,24 +133,12 @@ namespace UnityEngine
 			return true;
 		}
 
-		static List<MonoBehaviour> Running()
-		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject o in objects.ToArray())
-			{
-				if (o.activeInHierarchy)
-				{
-					list.AddRange(o.components.OfType<MonoBehaviour>().Where(b => b.enabled));
-				}
-			}
-			return list;
-		}
-
+		/// <summary>Sends the message to each running behaviour: with start, to those not started yet, else to those started.</summary>
 		static void Each(string message, bool start = false)
 		{
-			foreach (MonoBehaviour b in Running())
+			foreach (MonoBehaviour b in objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray())
 			{
-				if (!b.destroyed && b.enabled && b.gameObject.activeInHierarchy && b.started != start)
+				if (!b.destroyed && b.enabled && b.gameObject.activeInHierarchy && b.started == !start)
 				{
 					b.started = true;
 					Call(b, message);
@@ -260,60 +248,29 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal int frame;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		float wait;
-		object waitFor;
 
 		/// <summary>Runs the routine to its next yield, unless what it waits for is not over yet.</summary>
 		internal void Step()
 		{
-			if (wait > 0)
+			wait -= Time.deltaTime;
+			if (wait > 0 || (routine.Current is AsyncOperation && !((AsyncOperation)routine.Current).isDone))
 			{
-				wait -= Time.deltaTime;
-				if (wait > 0)
+				return;
+			}
+			try
+			{
+				if (routine.MoveNext())
 				{
+					wait = routine.Current is WaitForSeconds ? ((WaitForSeconds)routine.Current).seconds : 0;
 					return;
 				}
 			}
-			if ((waitFor is AsyncOperation && !((AsyncOperation)waitFor).isDone) || (waitFor is Coroutine && Engine.coroutines.Contains((Coroutine)waitFor)))
+			catch (Exception e)
 			{
-				return;
-			}
-			waitFor = null;
-			while (stack.Count > 0)
-			{
-				IEnumerator top = stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					Engine.exceptions.Add(e);
-					Debug.Log(e);
-					more = false;
-					stack.Clear();
-				}
-				if (!more)
-				{
-					if (stack.Count > 0)
-					{
-						stack.Pop();
-					}
-					continue;
-				}
-				if (top.Current is IEnumerator)
-				{
-					stack.Push((IEnumerator)top.Current);
-					continue;
-				}
-				if (top.Current is WaitForSeconds)
-				{
-					wait = ((WaitForSeconds)top.Current).seconds;
-				}
-				waitFor = top.Current;
-				return;
+				Engine.exceptions.Add(e);
+				Debug.Log(e);
 			}
 			Engine.coroutines.Remove(this);
 		}

@@ -24,7 +24,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -190,8 +189,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = this, frame = Time.frameCount };
-			c.stack.Push(routine);
+			Coroutine c = new Coroutine { owner = this, frame = Time.frameCount, routine = routine };
 			Engine.coroutines.Add(c);
 			c.Step();
 			return c;
