@@ -14,7 +14,7 @@ public static class Example
 
 	public static void Main(string[] args)
 	{
-		Start(args.Length > 0 ? args[0] : "CarSelection");
+		Start(args.Length > 0 ? args[0] : "CarSelection", args.Length > 1 ? args[1] : "Android");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -22,7 +22,7 @@ public static class Example
 		}
 	}
 
-	public static void Start(string scene)
+	public static void Start(string scene, string platform = "Android")
 	{
 		if (!registered)
 		{
@@ -31,7 +31,7 @@ public static class Example
 			Engine.AddScene("Track1", BuildTrack1);
 			registered = true;
 		}
-		Application.platform = RuntimePlatform.Android;
+		Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), platform);
 		Run("load " + scene);
 	}
 

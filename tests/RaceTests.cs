@@ -89,6 +89,20 @@ public class RaceTests
 		Assert.Equal(At("jeep").x, At("Main Camera").x);
 	}
 
+	[Fact]
+	public void NitroOnWindowsEditorTakesTheRightMouseButton()
+	{
+		Race(1);
+		Example.Start("Track1", "WindowsEditor");
+		Do("wait 3", "mouse 0");
+		Assert.Equal(3, frictionEffect.nitroCount);
+		Assert.False(CarControl.carBoost);
+		Do("mouse 1");
+		Assert.Equal(2, frictionEffect.nitroCount);
+		Assert.True(CarControl.carBoost);
+		Assert.True(Shown("boostImage"));
+	}
+
 	[Theory]
 	[InlineData(0, "wait 0")]
 	[InlineData(3, "key Escape")]
