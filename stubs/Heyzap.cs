@@ -4,7 +4,6 @@ using UnityEngine;
 public class Heyzap : StandInNetwork
 {
 	public readonly StandInAd interstitial;
-	public bool testSuiteShowing;
 
 	public Heyzap () : base ("Heyzap")
 	{
@@ -18,7 +17,6 @@ public class Heyzap : StandInNetwork
 	{
 		if (!started)
 			return;
-		testSuiteShowing = true;
 		Debug.Log ("Heyzap mediation test suite shown");
 	}
 }
