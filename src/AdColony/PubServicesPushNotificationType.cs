@@ -27,6 +27,6 @@ namespace AdColony
         /// <summary>
         /// Show alert.
         /// </summary>
-        Alert = 0x3,
+        Alert = 0x4, //1 << 2
     }
 }
