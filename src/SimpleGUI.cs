@@ -158,7 +158,7 @@ public class SimpleGUI : MonoBehaviour
 		
 		
 		// Time scale carries over across scene loads, and pause or GameOver may have left it at
-		// 0.0001 or 0.
+		// 0.0001, an elimination at 0.
 		Time.timeScale = 1;
 		once = false;
 		cachedMaterial = carBody.GetComponent<MeshRenderer>().materials;
@@ -479,10 +479,7 @@ public class SimpleGUI : MonoBehaviour
 		}
 		
 		// Rank starts at 1 and gains one for each opponent found ahead.
-		if(playerScript.checkPoint != 6)
-		{
-			position = 1;
-		}
+		position = 1;
 		
 		// More checkpoints passed means ahead: a player on 3 and an opponent on 4 gives rank 2. On
 		// equal checkpoints the player is behind when it lies at negative z in the opponent's
@@ -964,8 +961,8 @@ public class SimpleGUI : MonoBehaviour
 
     void GameOver()
     {
-        // Time scale 0 freezes the race, and nothing here restores it.
-        Time.timeScale = 0;
+        // Time scale 0.0001 freezes the race, as pause does, and nothing here restores it.
+        Time.timeScale = 0.0001f;
 
         AudioListener.volume = 0;
 

@@ -278,7 +278,7 @@ public class RaceTests
 		Do("wait 3", "hit jeep");
 		Assert.Equal(90, Obj("jeep").GetComponent<CarControl>().currentHealth);
 		Do(Lap);
-		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0.0001f, Time.timeScale);
 		Assert.True(Shown("levelFailPanel"));
 		Assert.False(Shown("levelClearPanel"));
 		Assert.Equal(6, PlayerPrefs.GetInt("Mission"));
