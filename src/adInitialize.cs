@@ -58,7 +58,6 @@ public class adInitialize : MonoBehaviour {
 		// Time.timeScale is global and outlives scene loads, so a freeze left by a failed level is
 		// undone whenever this object wakes.
 		Time.timeScale = 1f;
-		var Ads = AdsManager.Instance;
 
 		if (initializeOnce)
 		{
