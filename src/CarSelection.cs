@@ -509,7 +509,7 @@ public class CarSelection : MonoBehaviour {
 			progressbar.fillAmount = async.progress;
 
 			// Example: a progress of 0.456 is shown as "46%".
-			progress.text = (Mathf.RoundToInt(async.progress * 100)+"%").ToString();
+			progress.text = Mathf.RoundToInt(async.progress * 100)+"%";
 
 		}
 
@@ -530,7 +530,7 @@ public class CarSelection : MonoBehaviour {
 		// The price is read back from the label that MoveCar2..4 filled in, so the label text is
 		// the only source of the price. "$10000" becomes "10000" after the "$" and "," are
 		// stripped.
-		price = carPrice.text.ToString();
+		price = carPrice.text;
 
 		price = price.Replace ("$", string.Empty);
 
