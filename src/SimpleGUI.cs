@@ -988,7 +988,7 @@ public class SimpleGUI : MonoBehaviour
 		gamestats.SetActive(true);
 		// Speed is scaled by 1/timeScale so the animation keeps real-time pace: 1 when running,
 		// 10000 while paused at 0.0001.
-		gamestats.animation["appearAnim"].speed =(1/Time.timeScale)*1;
+		gamestats.animation["appearAnim"].speed =1/Time.timeScale;
 		gamestats.animation.Play("appearAnim",PlayMode.StopAll);
 		
 		playerposStat.text = playerpos.text;
