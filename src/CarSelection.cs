@@ -268,7 +268,7 @@ public class CarSelection : MonoBehaviour {
 
 
          // A stored "carnum" of 0, which is also what an unset key returns, resets the showroom to
-         // the free blue jeep. No shown code writes "carnum".
+         // the free blue jeep. Nothing writes "carnum".
          if (PlayerPrefs.GetInt("carnum") == 0) {
 
              moveCar1_Default();
