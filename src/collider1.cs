@@ -301,27 +301,27 @@ public class collider1 : MonoBehaviour {
 
 		if (c.gameObject.tag == "Lap1") {
 			if (this.gameObject.tag == "playerControl") {
-				setTrue ();
+				rearmLap1 ();
 			}
 			if (this.gameObject.tag == "Opponent") {
-				setTrue ();
+				rearmLap1 ();
 			}	
 		}
 		if (c.gameObject.tag == "Lap2") {
 			if (this.gameObject.tag == "playerControl") {
-				setTrue1 ();
+				rearmLap2 ();
 			}
 			if (this.gameObject.tag == "Opponent") {
-				setTrue1 ();
+				rearmLap2 ();
 			}
 		}
 		if (c.gameObject.tag == "Lap3")
 		{
 			if (c.gameObject.tag == "playerControl") {
-				setTrue2 ();
+				rearmLap3 ();
 			}
 			if (c.gameObject.tag == "Opponent") {
-				setTrue2 ();
+				rearmLap3 ();
 			}
 		}
 		if (c.gameObject.tag == "Flag1") {
@@ -346,15 +346,15 @@ public class collider1 : MonoBehaviour {
 			col7 = false;
 		}
 	}
-	private void setTrue()
+	private void rearmLap1()
 	{
 		isCollide = true;
 	}
-	private void setTrue1()
+	private void rearmLap2()
 	{
 		isCollide2 = true;
 	}
-	private void setTrue2()
+	private void rearmLap3()
 	{
 		isCollide3 = true;
 	}
