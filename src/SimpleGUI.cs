@@ -131,7 +131,7 @@ public class SimpleGUI : MonoBehaviour
 	float carSpeed;
 	int InitialAngle;
 	
-	SmoothFollowCSharp camfollow;
+	SmoothFollowCSharp mapcamfollow;
 	SmoothFollowCSharp maincamfollow;
 
 	CarMain carmain_Script;
@@ -386,7 +386,7 @@ public class SimpleGUI : MonoBehaviour
 		
 		carcontrol_Script = player.GetComponent<CarControl>();
 		camcontrol = Camera.main.GetComponent<CameraControl>();
-		 camfollow = MapCamera.GetComponent<SmoothFollowCSharp>();
+		 mapcamfollow = MapCamera.GetComponent<SmoothFollowCSharp>();
 		maincamfollow = Camera.main.GetComponent<SmoothFollowCSharp>();
 		 carmain_Script = GameObject.Find("Main").GetComponent<CarMain>();
 
@@ -682,7 +682,7 @@ public class SimpleGUI : MonoBehaviour
 		// speed 10000 and plays at its normal real-time pace.
 		Time.timeScale = 0.0001f;
 		isPause = true;
-		camfollow.ispause = true;
+		mapcamfollow.ispause = true;
 		shakerJS.ispause = true;
 		
 		gamePlayPanel.SetActive(false);
@@ -708,7 +708,7 @@ public class SimpleGUI : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		isPause = false;
-		camfollow.ispause = false;
+		mapcamfollow.ispause = false;
 		CarMain.stopContols = false;
 		gamePlayPanel.SetActive(true);
 		pausePanel.SetActive(false);
