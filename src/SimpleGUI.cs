@@ -70,7 +70,7 @@ public class SimpleGUI : MonoBehaviour
 	Color blue_Color;
 	Color grey_Color;
 	
-	Texture2D t;
+	Texture2D overlayTexture;
 	
 	public Transform[] waypoints;
 
@@ -359,7 +359,7 @@ public class SimpleGUI : MonoBehaviour
 
 		blue_Color = new Color(0,0,0.25f,0.25f);
 	
-		t = new Texture2D(1, 1);
+		overlayTexture = new Texture2D(1, 1);
 		
 		playerScript =player.GetComponent<frictionEffect>();
 		
@@ -633,7 +633,7 @@ public class SimpleGUI : MonoBehaviour
 			// Half-transparent grey covers the full screen while wrecked.
 			currentBlendColor=grey_Color;	
 			GUI.color = currentBlendColor;
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), t);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), overlayTexture);
 		}
 
 
