@@ -4,7 +4,7 @@ public class rampPosition : MonoBehaviour {
 
 
 	GameObject player;
-	private float pos;
+	private float leftPos;
 	private float rightPos;
 	private bool movePlayer;
 	private GameObject target_obj;
@@ -12,7 +12,7 @@ public class rampPosition : MonoBehaviour {
 	void Start () {
 		player = GameObject.FindWithTag("Player");
 		// A band 0.15 either side of the ramp; a ramp at x = 2 gives 1.85 and 2.15.
-		pos = transform.position.x - 0.15f; 
+		leftPos = transform.position.x - 0.15f; 
 		rightPos = transform.position.x + 0.15f;
 		movePlayer = false;
 	}
