@@ -323,12 +323,12 @@ public static class Example
 		gui.OpponentCars = new[] { opponents[1].gameObject };
 		gui.AIScript = gui.allCars2;
 		gui.redLights = new GameObject[3];
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < gui.redLights.Length; i++)
 		{
 			gui.redLights[i] = Make<Image>("RedLight" + (i + 1));
 		}
 		gui.mats = new Material[6];
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < gui.mats.Length; i++)
 		{
 			gui.mats[i] = new Material { name = "mat" + i };
 		}
